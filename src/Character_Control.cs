@@ -73,10 +73,14 @@ public class Character_Control : MonoBehaviour
             Debug.Log("Player 1 Is Pressing Down");
             horizontalVel = -5;
         }
-        // Below y = −26 this object is moved back to the origin.
+        // Below y = −26 this object is moved back to the origin, at rest. The controller keeps its own
+        // position, so it is turned off for the move and takes the new one when turned back on.
         if(Player.transform.position.y < -26)
         {
+            controller.enabled = false;
             transform.position = Vector3.zero;
+            controller.enabled = true;
+            verticalVelocity = 0;
         }
     }
 }

@@ -62,17 +62,26 @@ namespace UnityEngine
         internal Collision(GameObject other) { gameObject = other; }
     }
 
-    /// <summary>A body of the given height standing on its feet, half of it below its position.</summary>
+    /// <summary>A body of the given height standing on its feet, half of it below its position. It
+    /// keeps its own position, taken from the transform at each physics step and when turned on.</summary>
     public class CharacterController : Component
     {
         public float height = 2f;
         public bool isGrounded { get; private set; }
+        internal Vector3 position;
+        bool on = true;
+
+        public bool enabled
+        {
+            get => on;
+            set { on = value; if (value) position = transform.position; }
+        }
 
         /// <summary>Moves by displacement, stopping on the top of a box that the feet would sink into.</summary>
         public void Move(Vector3 displacement)
         {
-            Vector3 to = transform.position + displacement;
-            float feet = transform.position.y - height / 2;
+            Vector3 to = position + displacement;
+            float feet = position.y - height / 2;
             isGrounded = false;
             foreach (var o in Loop.objects)
             {
@@ -87,20 +96,22 @@ namespace UnityEngine
                     isGrounded = true;
                 }
             }
-            transform.position = to;
+            transform.position = position = to;
         }
     }
 
     static class Physics
     {
-        /// <summary>Moves every body by its velocity, then tells the scripts of both objects when a
-        /// body's box starts to overlap another box.</summary>
+        /// <summary>Moves every body by its velocity, hands each character controller its transform's
+        /// position, then tells the scripts of both objects when a body's box starts to overlap another box.</summary>
         internal static void Step()
         {
             foreach (var o in Loop.objects)
             {
                 var body = o.GetComponent<Rigidbody>();
                 if (body != null) o.transform.position += body.velocity * Time.deltaTime;
+                var controller = o.GetComponent<CharacterController>();
+                if (controller != null) controller.position = o.transform.position;
             }
             var objects = Loop.objects.ToArray();
             for (int i = 0; i < objects.Length; i++)
