@@ -81,36 +81,36 @@ public class BallMovement : MonoBehaviour
             FindObjectOfType<audioManager>().PongCollision();
             // Only the sign of x is kept. A ball with x velocity of exactly 0 leaves the border
             // with x still 0.
-            float randomDirection = 0f;
+            float horizontalSpeed = 0f;
 
             if (rb.velocity.x > 0)
             {
-                randomDirection = 15f;
+                horizontalSpeed = 15f;
             }
             if (rb.velocity.x < 0)
             {
-                randomDirection = -15f;
+                horizontalSpeed = -15f;
             }
             // Top border: x becomes ±22.5 (15 × 1.5) and y becomes −8, pushing the ball back down.
-            rb.velocity = new Vector3(randomDirection * 1.5f, -8, 0);
+            rb.velocity = new Vector3(horizontalSpeed * 1.5f, -8, 0);
         }
         if (hit.gameObject.tag == "BottomBorder")
         {
             Debug.Log("hit Bottom Border");
             FindObjectOfType<audioManager>().PongCollision();
-            float randomDirection = 0f;
+            float horizontalSpeed = 0f;
 
             if (rb.velocity.x > 0)
             {
-                randomDirection = 15f;
+                horizontalSpeed = 15f;
             }
             if (rb.velocity.x < 0)
             {
-                randomDirection = -15f;
+                horizontalSpeed = -15f;
             }
             // Bottom border uses ±15 without the 1.5 factor, so speed after a bottom bounce
             // differs from a top bounce.
-            rb.velocity = new Vector3(randomDirection, 8, 0);
+            rb.velocity = new Vector3(horizontalSpeed, 8, 0);
         }
         if (hit.gameObject.tag == "Paddle1")
         {

@@ -85,34 +85,34 @@ public class BallMovementEndless : MonoBehaviour
             FindObjectOfType<audioManager>().PongCollision();
             // Keeps only the sign of x; a ball with x of exactly 0 stays at 0. Top border gives
             // ±22.5 and y −8.
-            float randomDirection = 0f;
+            float horizontalSpeed = 0f;
 
             if (rb.velocity.x > 0)
             {
-                randomDirection = 15f;
+                horizontalSpeed = 15f;
             }
             if (rb.velocity.x < 0)
             {
-                randomDirection = -15f;
+                horizontalSpeed = -15f;
             }
-            rb.velocity = new Vector3(randomDirection*1.5f, -8, 0);
+            rb.velocity = new Vector3(horizontalSpeed*1.5f, -8, 0);
         }
         if (hit.gameObject.tag == "BottomBorder")
         {
             Debug.Log("hit Bottom Border");
             FindObjectOfType<audioManager>().PongCollision();
-            float randomDirection = 0f;
+            float horizontalSpeed = 0f;
 
             if (rb.velocity.x > 0)
             {
-                randomDirection = 15f;
+                horizontalSpeed = 15f;
             }
             if (rb.velocity.x < 0)
             {
-                randomDirection = -15f;
+                horizontalSpeed = -15f;
             }
             // Bottom border uses ±15 without the 1.5 factor.
-            rb.velocity = new Vector3(randomDirection, 8, 0);
+            rb.velocity = new Vector3(horizontalSpeed, 8, 0);
         }
        if (hit.gameObject.tag == "Paddle1")
         {
