@@ -10,11 +10,11 @@ public class FollowPlayer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float playerCheck = Vector3.Distance(transform.position, player.position);
+        float playerDistance = Vector3.Distance(transform.position, player.position);
 
         // Moves only while the player is within walkingDistance. Once farther away it stops and
         // never catches up by itself.
-        if (playerCheck < walkingDistance)
+        if (playerDistance < walkingDistance)
         {
             // smoothTime is roughly the seconds taken to reach the target, so 10 gives a slow
             // drift.
